@@ -949,13 +949,13 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             double tComparitorStart = 0.0;
             double tComparitorEnd = 0.0;
 
-            // The stored values keep only their time of day. They are placed on the local
-            // machine's current date (DateTime.Now), not on the date of the bar being processed.
-            dMarketOpen = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, dMarketOpen.Hour, dMarketOpen.Minute, dMarketOpen.Second);
+            // The stored values keep only their time of day. They are placed on the date of the
+            // bar being processed (Time[0]), so each bar measures its own session's range.
+            dMarketOpen = new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketOpen.Hour, dMarketOpen.Minute, dMarketOpen.Second);
 
             tComparitorStart = dMarketOpen.ToOADate();
 
-            dMarketClose = new DateTime(DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, dMarketClose.Hour, dMarketClose.Minute, dMarketClose.Second);
+            dMarketClose = new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketClose.Hour, dMarketClose.Minute, dMarketClose.Second);
 
             tComparitorEnd = dMarketClose.ToOADate();
 

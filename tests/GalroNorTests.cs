@@ -20,14 +20,16 @@ public class GalroNorTests
     // low of 100 (yesterday 20:00). The previous day's range, from the 16:00 close two days back up
     // to yesterday's 09:00 bar, holds 108 and 101. Every other bar lies within both, so the levels
     // are the same whether or not the Sunday rule reaches back to Friday's close.
-    private static Bars MakeBars(double weekendHigh = 105)
+    // Another day in place of today shifts every bar by the same days.
+    private static Bars MakeBars(double weekendHigh = 105, DateTime? lastDay = null)
     {
+        DateTime today = lastDay ?? Today;
         Bars bars = new Bars(new Instrument(0.25));
-        for (DateTime t = Today.AddDays(-3); t <= LastBar; t = t.AddMinutes(30))
+        for (DateTime t = today.AddDays(-3); t <= today.AddHours(12); t = t.AddMinutes(30))
         {
-            double high = t == Today.AddHours(2) ? 110 : t == Today.AddDays(-2).AddHours(20) ? 108 : 105;
-            double low = t == Today.AddHours(-4) ? 100 : t == Today.AddDays(-1).AddHours(3) ? 101 : 103;
-            bars.Add(t, t == Today.AddDays(-2).AddHours(12) ? weekendHigh : high, low);
+            double high = t == today.AddHours(2) ? 110 : t == today.AddDays(-2).AddHours(20) ? 108 : 105;
+            double low = t == today.AddHours(-4) ? 100 : t == today.AddDays(-1).AddHours(3) ? 101 : 103;
+            bars.Add(t, t == today.AddDays(-2).AddHours(12) ? weekendHigh : high, low);
         }
         return bars;
     }
@@ -163,10 +165,16 @@ public class GalroNorTests
     }
 
     [Fact]
-    public void MarketHoursArePlacedOnTodayAndAnOvernightSessionClosesTheNextDay()
+    public void MarketHoursArePlacedOnTheBarsDateAndAnOvernightSessionClosesTheNextDay()
     {
         GalroNor day = Run();
         Assert.Equal((Today.AddHours(9.5), Today.AddHours(16)), (day.dMarketOpen, day.dMarketClose));
+
+        // Bars that end on an earlier Wednesday take that day's hours and overnight range.
+        DateTime wednesday = new DateTime(2026, 3, 4);
+        GalroNor past = Run(null, MakeBars(lastDay: wednesday));
+        Assert.Equal(wednesday.AddHours(9.5), past.dMarketOpen);
+        Assert.Equal((110.0, 100.0), (LineOf(past, "FibTopRange").StartY, LineOf(past, "FibLowRange").StartY));
 
         GalroNor overnight = Run(g => { g.dMarketOpen = new DateTime(2017, 1, 1, 18, 0, 0); g.dMarketClose = new DateTime(2017, 1, 1, 17, 0, 0); });
         Assert.Equal((Today.AddHours(18), Today.AddDays(1).AddHours(17)), (overnight.dMarketOpen, overnight.dMarketClose));

@@ -607,8 +607,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             if (Bars.IsLastBarOfSession)
             {
                 DateTime tempDateTime = dMarketOpen;
-                tempDateTime.AddDays(1);
-                dMarketClose.AddDays(1);
+                dMarketOpen = tempDateTime.AddDays(1);
+                dMarketClose = dMarketClose.AddDays(1);
                 if (bDisplayHistoricalPrice)
                 { 
                     sCurrentBar = CurrentBar.ToString(); 

@@ -681,15 +681,17 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 if (nCurrentBar < nMarketOpenBar) {nMarketOpenBar = nCurrentBar;}
                 
                     // Both bounds are bars-ago offsets, so rising i walks back in time from the
-                    // open offset towards the close offset. If the close offset is not larger, the
-                    // loop does nothing and the previous extremes stay in place.
+                    // open offset towards the close offset. The extremes are cleared first, so
+                    // each call measures only its own session's range. If the close offset is not
+                    // larger, the loop does nothing and both stay at zero.
+                    dFibHigh = 0;
+                    dFibLow = 0;
                     for (int i = nMarketOpenBar ;i < nMarketCloseBar; i++)
                     {
                           
                            
                             // dFibHigh starts at zero and only ever grows here, so the first
-                            // positive high replaces it. The high carries over from one call to
-                            // the next.
+                            // positive high replaces it.
                             if (dFibHigh < High[i])
                             {
                                 dFibHigh = High[i];

@@ -62,8 +62,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         private bool bFibTemplateExists;
      
 
-        private int tPreviousDayStart;
-        private int tPreviousDayEnd;
+        private int nPreviousDayOpenBar;
+        private int nPreviousDayCloseBar;
         private double dPreviousHigh;
         private double dPreviousLow;
         private bool bDayBackShown;
@@ -651,8 +651,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
             // Both previous-day bounds are kept as bars-ago offsets counted from CurrentBar.
             // getYesterdaysTimes indexes Time[], High[] and Low[] with them directly.
-            tPreviousDayStart = CurrentBar - Bars.GetBar(dMarketOpen.AddMinutes(-30).AddHours(-24));
-            tPreviousDayEnd = CurrentBar - Bars.GetBar((dMarketClose.AddDays(-2)));
+            nPreviousDayOpenBar = CurrentBar - Bars.GetBar(dMarketOpen.AddMinutes(-30).AddHours(-24));
+            nPreviousDayCloseBar = CurrentBar - Bars.GetBar(dMarketClose.AddDays(-2));
 
             // When the day before the stored close falls on a Sunday, the close three days back is
             // used instead. That makes the range close on the weekday before the weekend.
@@ -854,15 +854,16 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
         public void getYesterdaysTimes()
         {
-            // tPreviousDayEnd is the larger bars-ago offset, which is the older bar. That is why
-            // it gives the start time, and the smaller offset gives the end.
-            DateTime tStart = Time[tPreviousDayEnd] ;
-            DateTime tEnd = Time[tPreviousDayStart];
+            // nPreviousDayCloseBar, the close two days back, is the larger bars-ago offset, which
+            // is the older bar. That is why it gives the start time, and the open's offset gives
+            // the end.
+            DateTime tStart = Time[nPreviousDayCloseBar] ;
+            DateTime tEnd = Time[nPreviousDayOpenBar];
             // High and low start from the oldest bar of the window. The loop then moves towards
-            // newer bars and stops before reaching tPreviousDayStart.
-            dPreviousHigh = High[tPreviousDayEnd];
-            dPreviousLow = Low[tPreviousDayEnd];
-            for (int i = tPreviousDayEnd; i > tPreviousDayStart; i--)
+            // newer bars and stops before reaching nPreviousDayOpenBar.
+            dPreviousHigh = High[nPreviousDayCloseBar];
+            dPreviousLow = Low[nPreviousDayCloseBar];
+            for (int i = nPreviousDayCloseBar; i > nPreviousDayOpenBar; i--)
             {
                 if (dPreviousHigh < High[i]) 
                 {

@@ -220,7 +220,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         private Brush eSevenSixFourLineColor = Brushes.SeaGreen;
         private int nSevenSixFourLineWidth = 1;
         private DashStyleHelper eSevenSixFourLineStyle;
-        private bool bDislpaySevenFourLine = true;
+        private bool bDisplaySevenSixFourLine = true;
         [XmlIgnore()]
         [Display(Name = "76.4 retrace Color", Description = "", GroupName = "Seven Six Four Retrace", Order = 2)]
         public Brush SevenSixFourLineColor
@@ -250,15 +250,15 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         [Display(ResourceType = typeof(NinjaTrader.Custom.Resource), Name = "Display Line", GroupName = "Seven Six Four Retrace", Order = 0)]
         public bool DislpaySevenFourLine
         {
-            get { return bDislpaySevenFourLine; }
-            set { bDislpaySevenFourLine = value; }
+            get { return bDisplaySevenSixFourLine; }
+            set { bDisplaySevenSixFourLine = value; }
         }
 
 
         private Brush eOneTwoSevenLineColor = Brushes.Green;
         private int nOneTwoSevenLineWidth = 1;
         private DashStyleHelper eOneTwoSevenLineStyle;
-        private bool bDislpayOneTwoSevenLine = true;
+        private bool bDisplayOneTwoSevenLine = true;
         [XmlIgnore()]
         [Display(Name = "127.1 retrace Color", Description = "", GroupName = "One Two Seven Extention", Order = 2)]
         public Brush OneTwoSevenLineColor
@@ -288,8 +288,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         [Display(ResourceType = typeof(NinjaTrader.Custom.Resource), Name = "Display Line", GroupName = "One Two Seven Extention", Order = 0)]
         public bool DislpayOneTwoSevenLine
         {
-            get { return bDislpayOneTwoSevenLine; }
-            set { bDislpayOneTwoSevenLine = value; }
+            get { return bDisplayOneTwoSevenLine; }
+            set { bDisplayOneTwoSevenLine = value; }
         }
 
 
@@ -780,7 +780,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                     }
 
 
-                    if (bDislpaySevenFourLine)
+                    if (bDisplaySevenSixFourLine)
                     {
                         DrawingTools.Draw.Line(this, "Fib764LowRange" + sCurrentBar, false, this.Time[0].AddHours(-25), dFibHigh - dSevenSixFour, this.Time[0].AddHours(24), dFibHigh - dSevenSixFour, eSevenSixFourLineColor, eSevenSixFourLineStyle, nSevenSixFourLineWidth);
                         DrawingTools.Draw.Line(this, "Fib764HighRange" + sCurrentBar, false, this.Time[0].AddHours(-25), dFibLow + dSevenSixFour, this.Time[0].AddHours(24), dFibLow + dSevenSixFour, eSevenSixFourLineColor, eSevenSixFourLineStyle, nSevenSixFourLineWidth);
@@ -790,7 +790,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                         }
                     }
 
-                    if (bDislpayOneTwoSevenLine)
+                    if (bDisplayOneTwoSevenLine)
                     {
                         DrawingTools.Draw.Line(this, "Fib127LowRange" + sCurrentBar, false, this.Time[0].AddHours(-25), dFibHigh - dOneTwoSeven, this.Time[0].AddHours(24), dFibHigh - dOneTwoSeven, eOneTwoSevenLineColor, eOneTwoSevenLineStyle, nOneTwoSevenLineWidth);
                         DrawingTools.Draw.Line(this, "Fib127HighRange" + sCurrentBar, false, this.Time[0].AddHours(-25), dFibLow + dOneTwoSeven, this.Time[0].AddHours(24), dFibLow + dOneTwoSeven, eOneTwoSevenLineColor, eOneTwoSevenLineStyle, nOneTwoSevenLineWidth);
@@ -905,14 +905,14 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             }
 
 
-            if (bDislpaySevenFourLine)
+            if (bDisplaySevenSixFourLine)
             {
                 DrawingTools.Draw.Line(this, "Fib764LowRangey", false, tStart, dPreviousHigh - dSevenSixFour, tStart.AddHours(nHoursAhead), dPreviousHigh - dSevenSixFour, eSevenSixFourLineColor, eSevenSixFourLineStyle, nSevenSixFourLineWidth);
                 DrawingTools.Draw.Line(this, "Fib764HighRangey", false, tStart, dPreviousLow + dSevenSixFour, tStart.AddHours(nHoursAhead), dPreviousLow + dSevenSixFour, eSevenSixFourLineColor, eSevenSixFourLineStyle, nSevenSixFourLineWidth);
             }
 
 
-            if (bDislpayOneTwoSevenLine)
+            if (bDisplayOneTwoSevenLine)
             {
                 DrawingTools.Draw.Line(this, "Fib127LowRangey", false, tStart, dPreviousHigh - dOneTwoSeven, tStart.AddHours(nHoursAhead), dPreviousHigh - dOneTwoSeven, eOneTwoSevenLineColor, eOneTwoSevenLineStyle, nOneTwoSevenLineWidth);
                 DrawingTools.Draw.Line(this, "Fib127HighRangey", false, tStart, dPreviousLow + dOneTwoSeven, tStart.AddHours(nHoursAhead), dPreviousLow + dOneTwoSeven, eOneTwoSevenLineColor, eOneTwoSevenLineStyle, nOneTwoSevenLineWidth);
@@ -1000,8 +1000,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                   + "," + bDisplayMidLine + "," + eRangeLineColor + "," + nRangeLineWidth + "," + eRangeLineStyle
                   + "," + bDisplayRangeLine + "," + eSixtyOneEightLineColor + "," + nSixtyOneEightWidth + "," + eSixtyOneEightLineStyle
                   + "," + bDisplaySixtyOneEightLine + "," + eSevenSixFourLineColor + "," + nSevenSixFourLineWidth + "," + eSevenSixFourLineStyle
-                  + "," + bDislpaySevenFourLine + "," + eOneTwoSevenLineColor + "," + nOneTwoSevenLineWidth + "," + eOneTwoSevenLineStyle
-                  + "," + bDislpayOneTwoSevenLine + "," + eOneFourOneLineColor + "," + nOneFourOneLineWidth + "," + eOneFourOneLineStyle
+                  + "," + bDisplaySevenSixFourLine + "," + eOneTwoSevenLineColor + "," + nOneTwoSevenLineWidth + "," + eOneTwoSevenLineStyle
+                  + "," + bDisplayOneTwoSevenLine + "," + eOneFourOneLineColor + "," + nOneFourOneLineWidth + "," + eOneFourOneLineStyle
                   + "," + bDisplayOneFourOneLine + "," + eOneSixOneLineColor + "," + nOneSixOneLineWidth + "," + eOneSixOneLineStyle
                   + "," + bDisplayOneSixOneLine + "," + eTwoHundredLineColor + "," + nTwoHundredLineWidth + "," + eTwoHundredLineStyle
                   + "," + bDisplayTwoHundredLine + "," + eTwoThreeEightLineColor + "," + nTwoThreeEightLineWidth + "," + eTwoThreeEightLineStyle
@@ -1054,11 +1054,11 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 eSevenSixFourLineColor = FindColor(fieldss[14]);
                 nSevenSixFourLineWidth = Int32.Parse(fieldss[15]);
                 eSevenSixFourLineStyle = FindDashStyleValue(fieldss[16]);
-                bDislpaySevenFourLine = Boolean.Parse(fieldss[17]);
+                bDisplaySevenSixFourLine = Boolean.Parse(fieldss[17]);
                 eOneTwoSevenLineColor = FindColor(fieldss[18]);
                 nOneTwoSevenLineWidth = Int32.Parse(fieldss[19]);
                 eOneTwoSevenLineStyle = FindDashStyleValue(fieldss[20]);
-                bDislpayOneTwoSevenLine = Boolean.Parse(fieldss[21]);
+                bDisplayOneTwoSevenLine = Boolean.Parse(fieldss[21]);
                 eOneFourOneLineColor = FindColor(fieldss[22]);
                 nOneFourOneLineWidth = Int32.Parse(fieldss[23]);
                 eOneFourOneLineStyle = FindDashStyleValue(fieldss[24]);

@@ -1019,7 +1019,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         public bool readParameters()
         {
 
-            char[] CsvHeader = {','};
+            char[] csvSeparator = {','};
             
 
             String filename = @Environment.ExpandEnvironmentVariables("%userprofile%") + @"\Documents\ABC123IndicatorTemplates\" + sReportName + " OBVIVAN_FibPredictor.csv" ;
@@ -1027,59 +1027,59 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
           
             if (File.Exists(filename))
             {
-                StreamReader sr = new StreamReader(@Environment.ExpandEnvironmentVariables("%userprofile%") + @"\Documents\ABC123IndicatorTemplates\" + sReportName + " OBVIVAN_FibPredictor.csv");
+                StreamReader sr = new StreamReader(filename);
                 String csvLine = sr.ReadLine();
                 // Empty fields are dropped. An empty value would shift every following field to
                 // the wrong index.
-                string[] fieldss = csvLine.Split(CsvHeader, StringSplitOptions.RemoveEmptyEntries);
+                string[] fields = csvLine.Split(csvSeparator, StringSplitOptions.RemoveEmptyEntries);
                 // Values are written straight to the backing fields, so the minimums the property
                 // setters enforce are not applied here.
-                bDisplayPreviousDay = Boolean.Parse(fieldss[0]);
+                bDisplayPreviousDay = Boolean.Parse(fields[0]);
 
-                nHoursAhead = Int32.Parse(fieldss[1]);
+                nHoursAhead = Int32.Parse(fields[1]);
                 // Colours come back through FindColor, so only hex strings it recognises restore
                 // their exact brush.
-                eMidLineColor = FindColor(fieldss[2]);
-                nMidLineWidth = Int32.Parse(fieldss[3]);
-                eMidLineLineStyle = FindDashStyleValue(fieldss[4]);
-                bDisplayMidLine = Boolean.Parse(fieldss[5]);
-                eRangeLineColor = FindColor(fieldss[6]);
-                nRangeLineWidth = Int32.Parse(fieldss[7]);
-                eRangeLineStyle = FindDashStyleValue(fieldss[8]);
-                bDisplayRangeLine = Boolean.Parse(fieldss[9]);
-                eSixtyOneEightLineColor = FindColor(fieldss[10]);
-                nSixtyOneEightWidth = Int32.Parse(fieldss[11]);
-                eSixtyOneEightLineStyle = FindDashStyleValue(fieldss[12]);
-                bDisplaySixtyOneEightLine = Boolean.Parse(fieldss[13]);
-                eSevenSixFourLineColor = FindColor(fieldss[14]);
-                nSevenSixFourLineWidth = Int32.Parse(fieldss[15]);
-                eSevenSixFourLineStyle = FindDashStyleValue(fieldss[16]);
-                bDisplaySevenSixFourLine = Boolean.Parse(fieldss[17]);
-                eOneTwoSevenLineColor = FindColor(fieldss[18]);
-                nOneTwoSevenLineWidth = Int32.Parse(fieldss[19]);
-                eOneTwoSevenLineStyle = FindDashStyleValue(fieldss[20]);
-                bDisplayOneTwoSevenLine = Boolean.Parse(fieldss[21]);
-                eOneFourOneLineColor = FindColor(fieldss[22]);
-                nOneFourOneLineWidth = Int32.Parse(fieldss[23]);
-                eOneFourOneLineStyle = FindDashStyleValue(fieldss[24]);
-                bDisplayOneFourOneLine = Boolean.Parse(fieldss[25]);
-                eOneSixOneLineColor = FindColor(fieldss[26]);
-                nOneSixOneLineWidth = Int32.Parse(fieldss[27]);
-                eOneSixOneLineStyle = FindDashStyleValue(fieldss[28]);
-                bDisplayOneSixOneLine = Boolean.Parse(fieldss[29]);
-                eTwoHundredLineColor = FindColor(fieldss[30]);
-                nTwoHundredLineWidth = Int32.Parse(fieldss[31]);
-                eTwoHundredLineStyle = FindDashStyleValue(fieldss[32]);
-                bDisplayTwoHundredLine = Boolean.Parse(fieldss[33]);
-                eTwoThreeEightLineColor = FindColor(fieldss[34]);
-                nTwoThreeEightLineWidth = Int32.Parse(fieldss[35]);
-                eTwoThreeEightLineStyle = FindDashStyleValue(fieldss[36]);
-                bDisplayTwoThreeEightLine = Boolean.Parse(fieldss[37]);
-                nPriceOffsetInTicks = Int32.Parse(fieldss[38]);
-                bDisplayPrice = Boolean.Parse(fieldss[39]);
-                nFontSize = Int32.Parse(fieldss[40]);
-                dMarketOpen = DateTime.Parse(fieldss[41]);
-                dMarketClose = DateTime.Parse(fieldss[42]);
+                eMidLineColor = FindColor(fields[2]);
+                nMidLineWidth = Int32.Parse(fields[3]);
+                eMidLineLineStyle = FindDashStyleValue(fields[4]);
+                bDisplayMidLine = Boolean.Parse(fields[5]);
+                eRangeLineColor = FindColor(fields[6]);
+                nRangeLineWidth = Int32.Parse(fields[7]);
+                eRangeLineStyle = FindDashStyleValue(fields[8]);
+                bDisplayRangeLine = Boolean.Parse(fields[9]);
+                eSixtyOneEightLineColor = FindColor(fields[10]);
+                nSixtyOneEightWidth = Int32.Parse(fields[11]);
+                eSixtyOneEightLineStyle = FindDashStyleValue(fields[12]);
+                bDisplaySixtyOneEightLine = Boolean.Parse(fields[13]);
+                eSevenSixFourLineColor = FindColor(fields[14]);
+                nSevenSixFourLineWidth = Int32.Parse(fields[15]);
+                eSevenSixFourLineStyle = FindDashStyleValue(fields[16]);
+                bDisplaySevenSixFourLine = Boolean.Parse(fields[17]);
+                eOneTwoSevenLineColor = FindColor(fields[18]);
+                nOneTwoSevenLineWidth = Int32.Parse(fields[19]);
+                eOneTwoSevenLineStyle = FindDashStyleValue(fields[20]);
+                bDisplayOneTwoSevenLine = Boolean.Parse(fields[21]);
+                eOneFourOneLineColor = FindColor(fields[22]);
+                nOneFourOneLineWidth = Int32.Parse(fields[23]);
+                eOneFourOneLineStyle = FindDashStyleValue(fields[24]);
+                bDisplayOneFourOneLine = Boolean.Parse(fields[25]);
+                eOneSixOneLineColor = FindColor(fields[26]);
+                nOneSixOneLineWidth = Int32.Parse(fields[27]);
+                eOneSixOneLineStyle = FindDashStyleValue(fields[28]);
+                bDisplayOneSixOneLine = Boolean.Parse(fields[29]);
+                eTwoHundredLineColor = FindColor(fields[30]);
+                nTwoHundredLineWidth = Int32.Parse(fields[31]);
+                eTwoHundredLineStyle = FindDashStyleValue(fields[32]);
+                bDisplayTwoHundredLine = Boolean.Parse(fields[33]);
+                eTwoThreeEightLineColor = FindColor(fields[34]);
+                nTwoThreeEightLineWidth = Int32.Parse(fields[35]);
+                eTwoThreeEightLineStyle = FindDashStyleValue(fields[36]);
+                bDisplayTwoThreeEightLine = Boolean.Parse(fields[37]);
+                nPriceOffsetInTicks = Int32.Parse(fields[38]);
+                bDisplayPrice = Boolean.Parse(fields[39]);
+                nFontSize = Int32.Parse(fields[40]);
+                dMarketOpen = DateTime.Parse(fields[41]);
+                dMarketClose = DateTime.Parse(fields[42]);
                 sr.Close();
                 return true;
             }

@@ -606,8 +606,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             // picks up a new suffix, so the next session's drawings get new tags.
             if (Bars.IsLastBarOfSession)
             {
-                DateTime tempDateTime = dMarketOpen;
-                dMarketOpen = tempDateTime.AddDays(1);
+                dMarketOpen = dMarketOpen.AddDays(1);
                 dMarketClose = dMarketClose.AddDays(1);
                 if (bDisplayHistoricalPrice)
                 { 
@@ -948,24 +947,16 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         }
         public void setMarketOpenCloseTimes() 
         {
-            
-            double tComparitorStart = 0.0;
-            double tComparitorEnd = 0.0;
-
             // The stored values keep only their time of day. They are placed on the date of the
             // bar being processed (Time[0]), so each bar measures its own session's range.
             dMarketOpen = new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketOpen.Hour, dMarketOpen.Minute, dMarketOpen.Second);
 
-            tComparitorStart = dMarketOpen.ToOADate();
-
             dMarketClose = new DateTime(Time[0].Year, Time[0].Month, Time[0].Day, dMarketClose.Hour, dMarketClose.Minute, dMarketClose.Second);
-
-            tComparitorEnd = dMarketClose.ToOADate();
 
             // If the open comes later than the close on the same date, the session crosses
             // midnight. The close is then moved to the next day. For example, an 18:00 open with a
             // 17:00 close gives a close on the following day.
-            if (tComparitorStart > tComparitorEnd)
+            if (dMarketOpen.ToOADate() > dMarketClose.ToOADate())
             {
                 dMarketClose = dMarketClose.AddDays(1);
                
